@@ -1,0 +1,32 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+
+[Serializable]
+public class Loading : MonoBehaviour
+{
+	public string levelName;
+
+	public Image loadBar;
+
+	public virtual void Start()
+	{
+		loadBar.fillAmount = 0f;
+	}
+
+	public virtual void Update()
+	{
+		loadBar.fillAmount += 1f * Time.deltaTime;
+		if (!(loadBar.fillAmount < 1f))
+		{
+			StartCoroutine(loading());
+		}
+	}
+
+	public virtual IEnumerator loading()
+	{
+		AsyncOperation async = Application.LoadLevelAsync(levelName);
+		yield return async;
+	}
+}
