@@ -35,9 +35,17 @@ public class JobTests
 	static score Score()
 	{
 		score score = new GameObject("scoreScript").AddComponent<score>();
+		score.scoreOBJ = new GameObject("score").AddComponent<Text>();
+		score.finalScor = new GameObject("final score").AddComponent<Text>();
 		score.ngamokBar = new GameObject("bar").AddComponent<Slider>();
 		score.death = new GameObject("death");
 		score.death.SetActive(false);
+		score.cube = new GameObject("cube");
+		score.cube.AddComponent<Renderer>().material = score.normalMat = new Material();
+		score.ngamokMat = new Material();
+		score.afterburner = new GameObject("afterburner") { tag = "afterburner" };
+		score.afterburner.AddComponent<Collider>().isTrigger = true;
+		score.afterburner.SetActive(false);
 		return score;
 	}
 
@@ -141,9 +149,8 @@ public class JobTests
 		Movement hero = Hero(-50f);
 		score score = Score();
 		dynamic shot = Foe(kind, "shot", 0f), burnt = Foe(kind, "burnt", 20f);
-		GameObject afterburner = new GameObject("afterburner") { tag = "afterburner" };
-		afterburner.AddComponent<Collider>().isTrigger = true;
-		afterburner.transform.position = new Vector3(20f, 0f, 0f);
+		score.afterburner.SetActive(true);
+		score.afterburner.transform.position = new Vector3(20f, 0f, 0f);
 		hero.aim.position = new Vector3(0.5f, 0f, 0f);
 		hero.shot();
 		Play(0.1f);
@@ -159,14 +166,39 @@ public class JobTests
 	}
 
 	[Fact]
-	public void KillDoesNotFillBarInNgamokMode()
+	public void ScoreShowsKillsAndFinalScore()
 	{
+		Movement hero = Hero(-50f);
 		score score = Score();
-		score.isNgamok = true;
-		score.plus();
-		score.plusplus();
-		Assert.Equal(0f, score.ngamokBar.value);
-		Assert.Equal(4, score.r);
+		Foe(typeof(Enemy), "shot", 0f);
+		hero.aim.position = new Vector3(0.5f, 0f, 0f);
+		hero.shot();
+		Play(0.1f);
+		Assert.Equal("1", score.scoreOBJ.text);
+		Foe(typeof(Enemy), "chaser", -48f);
+		Play(0.5f);
+		Assert.True(score.death.activeSelf);
+		Assert.Equal("1", score.finalScor.text);
+	}
+
+	[Fact]
+	public void FullBarRunsNgamokModeForTenSeconds()
+	{
+		Hero(-50f);
+		score score = Score();
+		score.ngamokBar.value = 1f;
+		score.afterburner.transform.position = new Vector3(20f, 0f, 0f);
+		Foe(typeof(Enemy), "burnt", 20f);
+		Foe(typeof(EnemyNico), "burnt too", 20f);
+		Play(0.1f);
+		Assert.True(score.isNgamok && score.afterburner.activeSelf && score.r == 4);
+		Assert.Same(score.ngamokMat, score.cube.GetComponent<Renderer>().material);
+		Assert.Equal(0.99f, score.ngamokBar.value, 3);
+		Play(9.8f);
+		Assert.True(score.isNgamok);
+		Play(0.3f);
+		Assert.False(score.isNgamok || score.afterburner.activeSelf);
+		Assert.Same(score.normalMat, score.cube.GetComponent<Renderer>().material);
 	}
 
 	[Fact]

@@ -29,6 +29,28 @@ public class score : MonoBehaviour
 	{
 	}
 
+	public virtual void Update()
+	{
+		scoreOBJ.text = string.Empty + r;
+		finalScor.text = string.Empty + r;
+		if (!(ngamokBar.value < 1f) && !isNgamok)
+		{
+			isNgamok = true;
+			afterburner.SetActive(true);
+			cube.GetComponent<Renderer>().material = ngamokMat;
+		}
+		if (isNgamok)
+		{
+			ngamokBar.value -= 0.1f * Time.deltaTime;
+			if (!(ngamokBar.value > 0f))
+			{
+				isNgamok = false;
+				afterburner.SetActive(false);
+				cube.GetComponent<Renderer>().material = normalMat;
+			}
+		}
+	}
+
 	public virtual void plus()
 	{
 		if (!isNgamok)
