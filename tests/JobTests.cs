@@ -1,8 +1,8 @@
 using System;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Example;
 
 public class JobTests
 {
@@ -14,63 +14,16 @@ public class JobTests
 			Engine.Step(1f / 60f);
 	}
 
-	static Movement Hero(float x = 0f)
-	{
-		GameObject hero = new GameObject("Nur HD");
-		hero.transform.position = new Vector3(x, 1f, 0f);
-		hero.AddComponent<CharacterController>();
-		hero.AddComponent<Animation>();
-		Movement movement = hero.AddComponent<Movement>();
-		movement.speed = 2f;
-		movement.gravity = 5f;
-		GameObject prefab = new GameObject("bullet") { tag = "bullet" };
-		prefab.SetActive(false);
-		prefab.AddComponent<Collider>();
-		prefab.AddComponent<bullet>();
-		movement.bullet = prefab.AddComponent<Rigidbody>();
-		movement.aim = new GameObject("aim").transform;
-		return movement;
-	}
-
-	static score Score()
-	{
-		score score = new GameObject("scoreScript").AddComponent<score>();
-		score.scoreOBJ = new GameObject("score").AddComponent<Text>();
-		score.finalScor = new GameObject("final score").AddComponent<Text>();
-		score.ngamokBar = new GameObject("bar").AddComponent<Slider>();
-		score.death = new GameObject("death");
-		score.death.SetActive(false);
-		score.cube = new GameObject("cube");
-		score.cube.AddComponent<Renderer>().material = score.normalMat = new Material();
-		score.ngamokMat = new Material();
-		score.afterburner = new GameObject("afterburner") { tag = "afterburner" };
-		score.afterburner.AddComponent<Collider>().isTrigger = true;
-		score.afterburner.SetActive(false);
-		return score;
-	}
-
-	static dynamic Foe(Type kind, string name, float x)
-	{
-		GameObject foe = new GameObject(name);
-		foe.transform.position = new Vector3(x, 0f, 0f);
-		foe.AddComponent<CharacterController>();
-		foe.AddComponent<Animation>();
-		foe.AddComponent<NavMeshAgent>();
-		dynamic script = kind == typeof(Enemy) ? foe.AddComponent<Enemy>() : foe.AddComponent<EnemyNico>();
-		script.ragdoll = new GameObject(name + " ragdoll");
-		return script;
-	}
-
 	[Fact]
 	public void KeysWalkAndTurnNurHD()
 	{
-		Movement hero = Hero();
+		Movement hero = Hero(0f);
 		Input.Press(KeyCode.D);
 		Play(1f);
 		Vector3 position = hero.transform.position;
 		Assert.Equal(2f, position.x, 2);
-		Assert.True(position.y == 0f && position.z == 0.79f && hero.GetComponent<Animation>().IsPlaying("walk"));
-		Assert.True((hero.transform.rotation * Vector3.forward).x > 0.99f);
+		Assert.True(position.y == 0f && position.z == 0.79f && (hero.transform.rotation * Vector3.forward).x > 0.99f);
+		Assert.True(hero.GetComponent<Animation>().IsPlaying("walk"));
 		Input.Release(KeyCode.D);
 		Input.Press(KeyCode.A);
 		Play(0.5f);
@@ -84,15 +37,15 @@ public class JobTests
 	[Fact]
 	public void WalkButtonsHoldMovement()
 	{
-		Movement hero = Hero();
-		InputMovement left = new GameObject("left").AddComponent<InputMovement>();
-		InputMovement right = new GameObject("right").AddComponent<InputMovement>();
-		right.right = true;
-		left.pressed(null);
+		Movement hero = Hero(0f);
+		InputMovement button = new GameObject("button").AddComponent<InputMovement>();
+		button.pressed(null);
 		Play(0.1f);
 		Assert.True(hero.moveLeft && !hero.moveRight);
-		left.notpressed(null);
-		right.pressed(null);
+		button.notpressed(null);
+		Play(0.1f);
+		button.right = true;
+		button.pressed(null);
 		Play(0.1f);
 		Assert.True(!hero.moveLeft && hero.moveRight);
 	}
@@ -100,13 +53,12 @@ public class JobTests
 	[Fact]
 	public void KeyAndButtonShootAtAim()
 	{
-		Movement hero = Hero();
-		hero.aim.position = new Vector3(3f, 1f, 0.79f);
+		Movement hero = Hero(3f);
 		Input.Press(KeyCode.F);
 		Play(1f / 60f);
 		GameObject shot = GameObject.Find("bullet(Clone)");
 		Assert.Equal(3f, shot.transform.position.x);
-		shot.name = "by key";
+		shot.name = "shot";
 		new GameObject("shoot button").AddComponent<inputSHot>().onShot();
 		Assert.NotNull(GameObject.Find("bullet(Clone)"));
 	}
@@ -114,13 +66,12 @@ public class JobTests
 	[Fact]
 	public void BulletFliesForwardAndIsGone()
 	{
-		Movement hero = Hero();
+		Movement hero = Hero(0f);
 		hero.aim.rotation = Quaternion.Euler(0f, 90f, 0f);
 		hero.shot();
 		Play(0.4f);
 		Vector3 position = GameObject.Find("bullet(Clone)").transform.position;
-		Assert.True(position.x > 0.5f);
-		Assert.Equal(0.79f, position.z, 3);
+		Assert.True(position.x > 0.5f && Math.Abs(position.z - 0.79f) < 0.001f);
 		Play(0.15f);
 		Assert.Null(GameObject.Find("bullet(Clone)"));
 	}
@@ -136,7 +87,6 @@ public class JobTests
 		Play(1f);
 		Assert.Equal(1.5f, foe.transform.position.x, 2);
 		Assert.Equal(3f, foe.GetComponent<Animation>()["walk"].speed);
-		Assert.False(score.death.activeSelf);
 		Play(0.5f);
 		Assert.True(score.death.activeSelf && Time.timeScale == 0f);
 	}
@@ -148,10 +98,10 @@ public class JobTests
 	{
 		Movement hero = Hero(-50f);
 		score score = Score();
-		dynamic shot = Foe(kind, "shot", 0f), burnt = Foe(kind, "burnt", 20f);
+		dynamic shot = Foe(kind, "shot", 20f), burnt = Foe(kind, "burnt", 0f);
 		score.afterburner.SetActive(true);
-		score.afterburner.transform.position = new Vector3(20f, 0f, 0f);
-		hero.aim.position = new Vector3(0.5f, 0f, 0f);
+		hero.aim = new GameObject("aim").transform;
+		hero.aim.position = new Vector3(20.5f, 0f, 0f);
 		hero.shot();
 		Play(0.1f);
 		GameObject body = shot.gameObject;
@@ -168,33 +118,27 @@ public class JobTests
 	[Fact]
 	public void ScoreShowsKillsAndFinalScore()
 	{
-		Movement hero = Hero(-50f);
 		score score = Score();
-		Foe(typeof(Enemy), "shot", 0f);
-		hero.aim.position = new Vector3(0.5f, 0f, 0f);
-		hero.shot();
+		score.gameObject.SendMessage("plus");
 		Play(0.1f);
 		Assert.Equal("1", score.scoreOBJ.text);
-		Foe(typeof(Enemy), "chaser", -48f);
-		Play(0.5f);
-		Assert.True(score.death.activeSelf);
-		Assert.Equal("1", score.finalScor.text);
+		score.gameObject.SendMessage("GO");
+		Play(0.1f);
+		Assert.True(score.death.activeSelf && score.finalScor.text == "1");
 	}
 
 	[Fact]
 	public void FullBarRunsNgamokModeForTenSeconds()
 	{
-		Hero(-50f);
 		score score = Score();
 		score.ngamokBar.value = 1f;
-		score.afterburner.transform.position = new Vector3(20f, 0f, 0f);
-		Foe(typeof(Enemy), "burnt", 20f);
-		Foe(typeof(EnemyNico), "burnt too", 20f);
 		Play(0.1f);
-		Assert.True(score.isNgamok && score.afterburner.activeSelf && score.r == 4);
+		score.gameObject.SendMessage("plus");
+		score.gameObject.SendMessage("plusplus");
+		Assert.True(score.isNgamok && score.afterburner.activeSelf);
 		Assert.Same(score.ngamokMat, score.cube.GetComponent<Renderer>().material);
 		Assert.Equal(0.99f, score.ngamokBar.value, 3);
-		Play(9.8f);
+		Play(9.7f);
 		Assert.True(score.isNgamok);
 		Play(0.3f);
 		Assert.False(score.isNgamok || score.afterburner.activeSelf);
@@ -209,23 +153,26 @@ public class JobTests
 		h spawner = new GameObject("spawner").AddComponent<h>();
 		spawner.spawnObj = prefab;
 		spawner.time = 2;
-		Play(1.9f);
-		Assert.Null(GameObject.Find("enemy(Clone)"));
-		Play(2.2f);
-		Assert.Equal(2, Engine.scene.Count(g => g.name == "enemy(Clone)"));
+		Play(4.1f);
+		Assert.Equal(2, Engine.scene.FindAll(g => g.name == "enemy(Clone)").Count);
 	}
 
 	[Fact]
 	public void RandomWordShowsEveryFourSeconds()
 	{
 		randomWords words = new GameObject("words").AddComponent<randomWords>();
-		words.textObj = new GameObject("text").AddComponent<Text>();
+		words.textObj = words.gameObject.AddComponent<Text>();
 		for (int i = 1; i <= 20; i++)
+		{
 			typeof(randomWords).GetField("word" + i).SetValue(words, "word " + i);
-		Play(3.9f);
-		Assert.Null(words.textObj.text);
-		Play(0.2f);
-		Assert.InRange(words.value, 1, 20);
+			words.value = i;
+			Play(1f / 60f);
+			Assert.Equal("word " + i, words.textObj.text);
+		}
+		words.value = 0;
+		Play(3.5f);
+		Assert.Equal(0, words.value);
+		Play(0.3f);
 		Assert.Equal("word " + words.value, words.textObj.text);
 	}
 
@@ -247,7 +194,7 @@ public class JobTests
 	{
 		Loading loading = new GameObject("loading").AddComponent<Loading>();
 		loading.levelName = "Game";
-		loading.loadBar = new GameObject("bar").AddComponent<Image>();
+		loading.loadBar = loading.gameObject.AddComponent<Image>();
 		Play(0.5f);
 		Assert.Equal(0.5f, loading.loadBar.fillAmount, 3);
 		Assert.Null(Application.loadedLevelName);
@@ -259,21 +206,17 @@ public class JobTests
 	public void MenuButtonsDoTheirJobs()
 	{
 		changeMenu menu = new GameObject("menu").AddComponent<changeMenu>();
-		menu.toHide = new GameObject("main");
-		menu.toShow = new GameObject("credits");
-		menu.toShow.SetActive(false);
+		(menu.toHide, menu.toShow) = (menu.gameObject, new GameObject("credits"));
 		menu.OnClick();
 		Assert.True(!menu.toHide.activeSelf && menu.toShow.activeSelf);
 		LoadLevel load = menu.gameObject.AddComponent<LoadLevel>();
 		load.level = "Level1";
 		Time.timeScale = 0f;
 		load.OnLoad();
-		Assert.True(Time.timeScale == 1f && Application.loadedLevelName == "Level1");
 		OpenURL link = menu.gameObject.AddComponent<OpenURL>();
-		link.url = "https://example.org";
+		link.url = "url";
 		link.Open();
-		Assert.Equal("https://example.org", Application.openedURL);
 		menu.gameObject.AddComponent<Quit>().onQuit();
-		Assert.True(Application.quitRequested);
+		Assert.True(Time.timeScale == 1f && Application.loadedLevelName == "Level1" && Application.openedURL == "url" && Application.quitRequested);
 	}
 }

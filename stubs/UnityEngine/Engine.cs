@@ -1,12 +1,13 @@
-// A plain stand-in for the Unity engine: only what the game's scripts call, and the host's handles (Engine, Input.Press/Release).
+// A plain stand-in for the Unity engine: what the game's scripts call, and the host's handles.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using N = System.Numerics;
 
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Example")]
+[assembly: InternalsVisibleTo("Tests")]
+[assembly: InternalsVisibleTo("Example")]
 
 namespace UnityEngine;
 
@@ -58,7 +59,7 @@ public class GameObject : Object
 	public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
 	public void SendMessage(string methodName, object value = null)
 	{
-		foreach (MonoBehaviour script in components.OfType<MonoBehaviour>().ToList())
+		foreach (MonoBehaviour script in components.OfType<MonoBehaviour>())
 			script.Call(methodName, value);
 	}
 	public static GameObject Find(string name) => Engine.scene.Find(g => g.activeSelf && g.name == name);
@@ -85,7 +86,16 @@ public class MonoBehaviour : Behaviour
 	internal bool started;
 
 	public void StartCoroutine(IEnumerator routine) => Engine.Run(this, routine);
-	public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.invokes.Add((this, methodName, Time.time + time, repeatRate));
+	public void InvokeRepeating(string methodName, float time, float repeatRate) => StartCoroutine(Repeat(methodName, time, repeatRate));
+
+	IEnumerator Repeat(string methodName, float time, float repeatRate)
+	{
+		for (float wait = time; ; wait = repeatRate)
+		{
+			yield return new WaitForSeconds(wait);
+			Call(methodName);
+		}
+	}
 
 	internal object Call(string methodName, object value = null)
 	{
@@ -116,7 +126,7 @@ public struct Quaternion
 
 	public static Quaternion identity => new() { q = N.Quaternion.Identity };
 	public static Quaternion Euler(float x, float y, float z) => new() { q = N.Quaternion.CreateFromYawPitchRoll(y * degree, x * degree, z * degree) };
-	public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => new() { q = N.Quaternion.Slerp(a.q, b.q, Math.Clamp(t, 0f, 1f)) };
+	public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => new() { q = N.Quaternion.Slerp(a.q, b.q, t) };
 	public static Vector3 operator *(Quaternion rotation, Vector3 point)
 	{
 		N.Vector3 v = N.Vector3.Transform(new N.Vector3(point.x, point.y, point.z), rotation.q);
@@ -128,9 +138,7 @@ public static class Time { public static float deltaTime, time, timeScale = 1f; 
 
 public static class Random
 {
-	static System.Random random = new();
-
-	public static int Range(int min, int max) => random.Next(min, max);
+	public static int Range(int min, int max) => System.Random.Shared.Next(min, max);
 }
 
 public enum KeyCode { A, D, F }
@@ -149,13 +157,9 @@ public static class Input
 	public static void Release(KeyCode key) => held.Remove(key);
 }
 
-public class WaitForSeconds
-{
-	internal float seconds;
-	public WaitForSeconds(float seconds) => this.seconds = seconds;
-}
+public record WaitForSeconds(float seconds);
 
-public class AsyncOperation { }
+public class AsyncOperation { public bool isDone = true; }
 
 public class Material : Object { }
 
@@ -221,20 +225,17 @@ public static class Application
 public static class Engine
 {
 	internal static List<GameObject> scene = new();
-	internal static List<(MonoBehaviour owner, string method, float at, float rate)> invokes = new();
 	internal static List<(Object obj, float at)> destroys = new();
-	static List<(MonoBehaviour owner, IEnumerator routine, float at, int frame)> coroutines = new();
+	static List<(MonoBehaviour owner, IEnumerator routine, float at)> coroutines = new();
 	static HashSet<(GameObject, GameObject)> touching = new();
-	static int frame;
 
 	public static void Reset()
 	{
 		scene.Clear();
-		invokes.Clear();
 		destroys.Clear();
 		coroutines.Clear();
 		touching.Clear();
-		Time.time = Time.deltaTime = 0f;
+		Time.time = 0f;
 		Time.timeScale = 1f;
 		Input.held.Clear();
 		Input.down.Clear();
@@ -244,10 +245,11 @@ public static class Engine
 
 	public static void Step(float seconds)
 	{
-		frame++;
+		var waiting = coroutines.ToList();
 		Time.deltaTime = seconds * Time.timeScale;
 		Time.time += Time.deltaTime;
-		var scripts = scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(s => s.enabled).ToList();
+		var active = scene.Where(g => g.activeSelf).ToList();
+		var scripts = active.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(s => s.enabled).ToList();
 		foreach (MonoBehaviour script in scripts)
 		{
 			if (!script.started)
@@ -259,36 +261,41 @@ public static class Engine
 			}
 			script.Call("Update");
 		}
-		foreach (var c in coroutines.ToList())
-			if (frame > c.frame && Time.time >= c.at)
+		foreach (var c in waiting)
+			if (Time.time >= c.at)
 			{
 				coroutines.Remove(c);
-				if (Live(c.owner))
+				if (active.Contains(c.owner.gameObject))
 					Run(c.owner, c.routine);
 			}
-		for (int i = 0; i < invokes.Count; i++)
-		{
-			var v = invokes[i];
-			if (!Live(v.owner) || Time.time < v.at)
-				continue;
-			invokes[i] = (v.owner, v.method, v.at + v.rate, v.rate);
-			v.owner.Call(v.method);
-		}
 		foreach (MonoBehaviour script in scripts)
 			script.Call("LateUpdate");
-		var active = scene.Where(g => g.activeSelf).ToList();
 		foreach (GameObject g in active)
 		{
-			NavMeshAgent agent = g.GetComponent<NavMeshAgent>();
-			if (agent != null && agent.enabled)
+			if (g.GetComponent<NavMeshAgent>() is { enabled: true } agent)
 			{
 				float left = Vector3.Distance(agent.destination, g.transform.position), step = agent.speed * Time.deltaTime;
 				g.transform.position = left <= step ? agent.destination : g.transform.position + (agent.destination - g.transform.position) * (step / left);
 			}
-			if (g.GetComponent<Rigidbody>() is Rigidbody body)
+			if (g.GetComponent<Rigidbody>() is { } body)
 				g.transform.position = g.transform.position + body.velocity * Time.deltaTime;
 		}
-		Touch(active.Where(g => g.GetComponent<Collider>() != null).ToList());
+		var bodies = active.Where(g => g.GetComponent<Collider>() != null).ToList();
+		for (int i = 0; i < bodies.Count; i++)
+			for (int j = i + 1; j < bodies.Count; j++)
+			{
+				GameObject a = bodies[i], b = bodies[j];
+				if (Vector3.Distance(a.transform.position, b.transform.position) >= 1f)
+					touching.Remove((a, b));
+				else if (touching.Add((a, b)))
+				{
+					Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
+					bool trigger = ca.isTrigger || cb.isTrigger;
+					string message = trigger ? "OnTriggerEnter" : "OnCollisionEnter";
+					a.SendMessage(message, trigger ? cb : new Collision { gameObject = b });
+					b.SendMessage(message, trigger ? ca : new Collision { gameObject = a });
+				}
+			}
 		foreach (var d in destroys.FindAll(d => Time.time >= d.at))
 		{
 			destroys.Remove(d);
@@ -303,26 +310,6 @@ public static class Engine
 	internal static void Run(MonoBehaviour owner, IEnumerator routine)
 	{
 		if (routine.MoveNext())
-			coroutines.Add((owner, routine, routine.Current is WaitForSeconds w ? Time.time + w.seconds : Time.time, frame));
-	}
-
-	static bool Live(Component c) => c.gameObject.activeSelf && scene.Contains(c.gameObject);
-
-	static void Touch(List<GameObject> bodies)
-	{
-		for (int i = 0; i < bodies.Count; i++)
-			for (int j = i + 1; j < bodies.Count; j++)
-			{
-				GameObject a = bodies[i], b = bodies[j];
-				if (Vector3.Distance(a.transform.position, b.transform.position) >= 1f)
-					touching.Remove((a, b));
-				else if (touching.Add((a, b)))
-				{
-					Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
-					bool trigger = ca.isTrigger || cb.isTrigger;
-					a.SendMessage(trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? cb : new Collision { gameObject = b });
-					b.SendMessage(trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? ca : new Collision { gameObject = a });
-				}
-			}
+			coroutines.Add((owner, routine, routine.Current is WaitForSeconds w ? Time.time + w.seconds : Time.time));
 	}
 }

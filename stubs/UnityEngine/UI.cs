@@ -1,4 +1,4 @@
-// Part of the plain stand-in for the Unity engine: the UI, event and Boo namespaces that the scripts name.
+// The stand-in for Unity, continued: the UI, event and Boo types that the scripts name.
 using System;
 
 namespace UnityEngine.UI
