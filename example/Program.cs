@@ -78,9 +78,8 @@ public static class Example
 			Engine.Step(1f / 60f);
 			if (frame % 60 != 0)
 				continue;
-			Vector3 p = hero.transform.position;
 			int alive = Engine.scene.Count(g => g.activeSelf && g.GetComponent<NavMeshAgent>() is { enabled: true });
-			Console.WriteLine($"{frame / 60,2} s  Nur HD ({p.x:0.00}, {p.y:0.00}, {p.z:0.00})  r {score.r}, score \"{score.scoreOBJ.text}\"  bar {score.ngamokBar.value:0.00}  enemies {alive}  word \"{words.textObj.text}\"  bus {GameObject.Find("bus")?.transform.position.x.ToString("0.0") ?? "gone"}  death screen {(score.death.activeSelf ? "on, final score " + score.finalScor.text : "off")}");
+			Console.WriteLine($"{frame / 60,2} s  Nur HD x {hero.transform.position.x:0.00}  score \"{score.scoreOBJ.text}\"  bar {score.ngamokBar.value:0.00}  enemies {alive}  word \"{words.textObj.text}\"  bus {GameObject.Find("bus")?.transform.position.x.ToString("0.0") ?? "gone"}  death screen {(score.death.activeSelf ? "on, final score " + score.finalScor.text : "off")}");
 		}
 	}
 }

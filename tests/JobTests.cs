@@ -22,8 +22,7 @@ public class JobTests
 		Play(1f);
 		Vector3 position = hero.transform.position;
 		Assert.Equal(2f, position.x, 2);
-		Assert.True(position.y == 0f && position.z == 0.79f && (hero.transform.rotation * Vector3.forward).x > 0.99f);
-		Assert.True(hero.GetComponent<Animation>().IsPlaying("walk"));
+		Assert.True(position.y == 0f && position.z == 0.79f && (hero.transform.rotation * Vector3.forward).x > 0.99f && hero.GetComponent<Animation>().IsPlaying("walk"));
 		Input.Release(KeyCode.D);
 		Input.Press(KeyCode.A);
 		Play(0.5f);
@@ -200,6 +199,9 @@ public class JobTests
 		Assert.Null(Application.loadedLevelName);
 		Play(0.6f);
 		Assert.Equal("Game", Application.loadedLevelName);
+		Application.loadedLevelName = null;
+		Play(0.1f);
+		Assert.Null(Application.loadedLevelName);
 	}
 
 	[Fact]

@@ -21,6 +21,7 @@ public class Loading : MonoBehaviour
 		if (!(loadBar.fillAmount < 1f))
 		{
 			StartCoroutine(loading());
+			enabled = false;
 		}
 	}
 

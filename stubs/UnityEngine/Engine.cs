@@ -202,7 +202,7 @@ public class Rigidbody : Component
 {
 	public Vector3 velocity;
 
-	public void AddRelativeForce(Vector3 force) => velocity = velocity + transform.rotation * force * Time.deltaTime;
+	public void AddRelativeForce(Vector3 force) => velocity += transform.rotation * force * Time.deltaTime;
 }
 
 public class Collision { public GameObject gameObject; }
@@ -278,7 +278,7 @@ public static class Engine
 				g.transform.position = left <= step ? agent.destination : g.transform.position + (agent.destination - g.transform.position) * (step / left);
 			}
 			if (g.GetComponent<Rigidbody>() is { } body)
-				g.transform.position = g.transform.position + body.velocity * Time.deltaTime;
+				g.transform.position += body.velocity * Time.deltaTime;
 		}
 		var bodies = active.Where(g => g.GetComponent<Collider>() != null).ToList();
 		for (int i = 0; i < bodies.Count; i++)
