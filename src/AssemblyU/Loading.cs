@@ -27,7 +27,6 @@ public class Loading : MonoBehaviour
 
 	public virtual IEnumerator loading()
 	{
-		AsyncOperation async = Application.LoadLevelAsync(levelName);
-		yield return async;
+		yield return Application.LoadLevelAsync(levelName);
 	}
 }

@@ -6,7 +6,6 @@ public class inputSHot : MonoBehaviour
 {
 	public virtual void onShot()
 	{
-		GameObject gameObject = GameObject.Find("Nur HD");
-		gameObject.SendMessage("shot");
+		GameObject.Find("Nur HD").SendMessage("shot");
 	}
 }

@@ -13,9 +13,8 @@ public class teloletMove : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float x = base.transform.position.x - 10f * Time.deltaTime;
 		Vector3 position = base.transform.position;
-		position.x = x;
+		position.x -= 10f * Time.deltaTime;
 		base.transform.position = position;
 	}
 }
