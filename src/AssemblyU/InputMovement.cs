@@ -36,10 +36,7 @@ public class InputMovement : MonoBehaviour
 			if (buttonHeld)
 				((Movement)chara.GetComponent(typeof(Movement))).moveRight = true;
 			else
-			{
 				((Movement)chara.GetComponent(typeof(Movement))).moveRight = false;
-				((Movement)chara.GetComponent(typeof(Movement))).moveRight = false;
-			}
 		}
 	}
 }
