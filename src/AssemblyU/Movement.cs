@@ -62,11 +62,11 @@ public class Movement : MonoBehaviour
 		Quaternion to = Quaternion.Euler(0f, 90f, 0f);
 		if (right)
 		{
-			base.transform.rotation = Quaternion.Slerp(rotation, to, Time.deltaTime * (float)damping);
+			base.transform.rotation = Quaternion.Slerp(rotation, to, Time.deltaTime * damping);
 		}
 		else if (!right)
 		{
-			base.transform.rotation = Quaternion.Slerp(rotation, quaternion, Time.deltaTime * (float)damping);
+			base.transform.rotation = Quaternion.Slerp(rotation, quaternion, Time.deltaTime * damping);
 		}
 	}
 
