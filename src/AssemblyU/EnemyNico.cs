@@ -19,33 +19,33 @@ public class EnemyNico : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Transform transform = GameObject.Find("Nur HD").transform;
+		Transform hero = GameObject.Find("Nur HD").transform;
 		NavMeshAgent navMeshAgent = (NavMeshAgent)base.gameObject.GetComponent(typeof(NavMeshAgent));
-		float num = Vector3.Distance(base.transform.position, transform.position);
+		float distance = Vector3.Distance(base.transform.position, hero.position);
 		skor = GameObject.Find("scoreScript");
 		if (!dead)
 		{
 			GetComponent<Animation>()["walk"].speed = 3f;
 			GetComponent<Animation>().Play("walk");
-			navMeshAgent.SetDestination(transform.position);
+			navMeshAgent.SetDestination(hero.position);
 		}
-		if (!(num >= 1f) && !dead)
+		if (!(distance >= 1f) && !dead)
 		{
 			skor.SendMessage("GO");
 		}
 	}
 
-	public virtual void OnCollisionEnter(Collision jeff)
+	public virtual void OnCollisionEnter(Collision other)
 	{
-		if (jeff.gameObject.tag == "bullet")
+		if (other.gameObject.tag == "bullet")
 		{
 			StartCoroutine(Death());
 		}
 	}
 
-	public virtual void OnTriggerEnter(Collider jeff)
+	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (jeff.gameObject.tag == "afterburner")
+		if (other.gameObject.tag == "afterburner")
 		{
 			StartCoroutine(Death());
 		}
