@@ -58,15 +58,15 @@ public class Movement : MonoBehaviour
 	public virtual void LateUpdate()
 	{
 		Quaternion rotation = base.transform.rotation;
-		Quaternion quaternion = Quaternion.Euler(0f, 270f, 0f);
-		Quaternion to = Quaternion.Euler(0f, 90f, 0f);
+		Quaternion toLeft = Quaternion.Euler(0f, 270f, 0f);
+		Quaternion toRight = Quaternion.Euler(0f, 90f, 0f);
 		if (right)
 		{
-			base.transform.rotation = Quaternion.Slerp(rotation, to, Time.deltaTime * damping);
+			base.transform.rotation = Quaternion.Slerp(rotation, toRight, Time.deltaTime * damping);
 		}
 		else if (!right)
 		{
-			base.transform.rotation = Quaternion.Slerp(rotation, quaternion, Time.deltaTime * damping);
+			base.transform.rotation = Quaternion.Slerp(rotation, toLeft, Time.deltaTime * damping);
 		}
 	}
 
